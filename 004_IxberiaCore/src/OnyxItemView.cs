@@ -8,7 +8,6 @@
  * by their Taglist keys, such as "-table", "-filter", "-h", "-dscr", "-pdf", "-pic", "-effi" and
  * "-yield", and images are loaded once per file name into picCache.
  */
-using Ixberia.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

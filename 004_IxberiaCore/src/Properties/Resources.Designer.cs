@@ -1,0 +1,30 @@
+/*
+ * Strongly typed access to the images in Properties/Resources.resx (blank placeholders in
+ * Resources/ until the real art is added), read through one lazily created ResourceManager.
+ */
+using System.Drawing;
+using System.Resources;
+
+namespace Ixberia.Core.Properties
+{
+    internal class Resources
+    {
+        private static ResourceManager resourceMan;
+
+        internal static ResourceManager ResourceManager =>
+            resourceMan ?? (resourceMan = new ResourceManager("Ixberia.Core.Properties.Resources", typeof(Resources).Assembly));
+
+        private static Bitmap Get(string name) => (Bitmap)ResourceManager.GetObject(name);
+
+        internal static Bitmap filter => Get(nameof(filter));
+        internal static Bitmap logo_4500 => Get(nameof(logo_4500));
+        internal static Bitmap mileRex => Get(nameof(mileRex));
+        internal static Bitmap Adobe_PDF_file_icon_32x32 => Get(nameof(Adobe_PDF_file_icon_32x32));
+        internal static Bitmap DWG_icon_32x32 => Get(nameof(DWG_icon_32x32));
+        internal static Bitmap PNG_icon_32x32 => Get(nameof(PNG_icon_32x32));
+        internal static Bitmap accept_button => Get(nameof(accept_button));
+        internal static Bitmap information => Get(nameof(information));
+        internal static Bitmap warning => Get(nameof(warning));
+        internal static Bitmap disconnect => Get(nameof(disconnect));
+    }
+}
