@@ -89,17 +89,17 @@ namespace PelroRio
                             {
                                 switch (p.Type)
                                 {
-                                    case ValType.TXT:
+                                    case ValType.StringType:
                                         typeParam.Set(p.Value);
                                         break;
-                                    case ValType.NUM:
+                                    case ValType.IntType:
                                         // GUID0 holds the last GUID parsed above, so only that
                                         // field takes the number as a plain integer; every other
-                                        // NUM field goes through unit conversion.
+                                        // IntType field goes through unit conversion.
                                         if (def.GUID == GUID0) typeParam.Set(Convert.ToInt32(p.Value));
                                         else typeParam.Set(UnitUtils.ConvertToInternalUnits(Convert.ToInt32(p.Value), typeParam.DisplayUnitType));
                                         break;
-                                    case ValType.DEC:
+                                    case ValType.DecimalType:
                                         // Values arrive in display units and are converted to
                                         // internal units before Set.
                                         typeParam.Set(UnitUtils.ConvertToInternalUnits(Convert.ToDouble(p.Value), typeParam.DisplayUnitType));

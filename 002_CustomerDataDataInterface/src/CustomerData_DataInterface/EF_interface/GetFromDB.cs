@@ -14,7 +14,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using static ClassDefinitions;
+using ClassDefinitions;
 using Group = ClassDefinitions.Group;
 using Subgroup = ClassDefinitions.Subgroup;
 
@@ -81,7 +81,7 @@ namespace CustomerData_DataInterface.EF_interface
                 EntityUtils.Settings.CreateConnectionString() : EntityUtils.Settings.connectionString))
             {
                 context.Configuration.LazyLoadingEnabled = false;
-                var ret = new CustomerDataUpdate();
+                var ret = new IxberiaUpdate();
                 // FirstOrDefaultAsync gives null when no row with Id 0 exists.
                 string serverPath = await context.Group.Where(s => s.Id == 0).Select(s => s.Description).FirstOrDefaultAsync();
                 return serverPath;
@@ -122,7 +122,7 @@ namespace CustomerData_DataInterface.EF_interface
             {
                 var p = new Param();
                 p.Name = gp.Name;
-                p.ParameterId = (long)gp.ParameterId;
+                p.ParameterId = (Guid)gp.ParameterId;
                 p.SubgroupId = gp.SubgroupId;
                 p.Value = gp.Value;
                 p.RevitGroupId = gp.RevitGroupId;
@@ -175,13 +175,13 @@ namespace CustomerData_DataInterface.EF_interface
         /// <summary>
         /// Async method for retrieving all data from subgroup (all subgroups in subgroups) - recursive
         /// </summary>
-        public static async Task<ClassDefinitions.CustomerDataUpdate> AllCustomerData(string projectName)
+        public static async Task<ClassDefinitions.IxberiaUpdate> AllCustomerData(string projectName)
         {
             using (revitEntities_Ixberia context = new revitEntities_Ixberia(string.IsNullOrEmpty(EntityUtils.Settings.connectionString) ?
                 EntityUtils.Settings.CreateConnectionString() : EntityUtils.Settings.connectionString))
             {
                 context.Configuration.LazyLoadingEnabled = false;
-                var ret = new CustomerDataUpdate();
+                var ret = new IxberiaUpdate();
                 List<EntityFramework.Group> groups = new List<EntityFramework.Group>();
                 // Loads every group with no Id or version filter, so the Id 0 row is included too.
                 groups = await context.Group.Select(s => s).ToListAsync();
@@ -225,7 +225,7 @@ namespace CustomerData_DataInterface.EF_interface
                 EntityUtils.Settings.CreateConnectionString() : EntityUtils.Settings.connectionString))
             {
                 context.Configuration.LazyLoadingEnabled = false;
-                var jsonRet = new CustomerDataUpdate();
+                var jsonRet = new IxberiaUpdate();
                 // Projects to anonymous types so only the listed columns are read. The stored Json
                 // and the parameters are never fetched, and the list stays one level deep.
                 var groups = await context.Group.Where(s => s.Id > 0).OrderBy(s => s.Name)
@@ -274,7 +274,7 @@ namespace CustomerData_DataInterface.EF_interface
                 EntityUtils.Settings.CreateConnectionString() : EntityUtils.Settings.connectionString))
             {
                 context.Configuration.LazyLoadingEnabled = false;
-                var ret1 = new CustomerDataUpdate();
+                var ret1 = new IxberiaUpdate();
                 List<EntityFramework.Group> groups = new List<EntityFramework.Group>();
                 // Chooses which groups to read. With no ids, every group newer than pVersion is
                 // read. With only a subgroup id, the owning group is found through a join, but the
