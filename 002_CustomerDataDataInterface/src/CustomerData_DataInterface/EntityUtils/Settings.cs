@@ -127,7 +127,7 @@ namespace CustomerData_DataInterface.EntityUtils
 
             entityConnectionStringBuilder = new EntityConnectionStringBuilder()
             {
-                Metadata = "res://*/",
+                Metadata = "res://*/revitEntities_Ixberia.csdl|res://*/revitEntities_Ixberia.ssdl|res://*/revitEntities_Ixberia.msl",
                 Provider = "System.Data.SqlClient",
                 ProviderConnectionString = connB.ConnectionString
             };

@@ -160,7 +160,7 @@ namespace AldeTia.EntityUtils
 
             var entityBuilder = new System.Data.Entity.Core.EntityClient.EntityConnectionStringBuilder();
             {
-                entityBuilder.Metadata = @"res://*/";
+                entityBuilder.Metadata = @"res://*/revitEntities.csdl|res://*/revitEntities.ssdl|res://*/revitEntities.msl";
                 entityBuilder.Provider = @"System.Data.SqlClient";
                 entityBuilder.ProviderConnectionString = sqlBuilder.ConnectionString;
             }
