@@ -78,12 +78,24 @@ namespace Ixberia.Tests
         public static string Json() => JsonConvert.SerializeObject(Update());
 
         /// <summary>
+        /// The catalogue as the add-in holds it after loading: tags attached.
+        /// </summary>
+        public static Database Tagged()
+        {
+            var db = SerializationService.DeserializeDbFromJSON(Json());
+            IxberiaApplication.LoadTags(db);
+            return db;
+        }
+
+        /// <summary>
         /// What the installer leaves: the catalogue file in the data folder and the Config value
         /// under HKLM\SOFTWARE\mileRex\Ixberia\Revit.
         /// </summary>
         public static void Install()
         {
             Directory.CreateDirectory(IxberiaApplication.FilesDirectory);
+            using (var picture = new System.Drawing.Bitmap(8, 8))
+                picture.Save(Path.Combine(IxberiaApplication.FilesDirectory, "onyx.png"), System.Drawing.Imaging.ImageFormat.Png);
             File.WriteAllText(Path.Combine(IxberiaApplication.DataDirectory, IxberiaApplication.DataFile), Json());
             using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).CreateSubKey(@"SOFTWARE\mileRex\Ixberia\Revit"))
                 key.SetValue("Config", "RVT2022");
