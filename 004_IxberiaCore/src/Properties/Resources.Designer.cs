@@ -1,20 +1,15 @@
 /*
- * Strongly typed access to the images in Properties/Resources.resx (blank placeholders in
- * Resources/ until the real art is added), read through one lazily created ResourceManager.
+ * Strongly typed access to the images in Resources/ (blank placeholders until the real art is
+ * added), embedded as PNG files and read from the assembly on each access.
  */
 using System.Drawing;
-using System.Resources;
 
 namespace Ixberia.Core.Properties
 {
     internal class Resources
     {
-        private static ResourceManager resourceMan;
-
-        internal static ResourceManager ResourceManager =>
-            resourceMan ?? (resourceMan = new ResourceManager("Ixberia.Core.Properties.Resources", typeof(Resources).Assembly));
-
-        private static Bitmap Get(string name) => (Bitmap)ResourceManager.GetObject(name);
+        private static Bitmap Get(string name) =>
+            new Bitmap(typeof(Resources).Assembly.GetManifestResourceStream($"Ixberia.Core.Resources.{name}.png"));
 
         internal static Bitmap filter => Get(nameof(filter));
         internal static Bitmap logo_4500 => Get(nameof(logo_4500));
