@@ -27,7 +27,7 @@ namespace Autodesk.Revit.DB
         public Document Document { get; internal set; }
         public ElementId Id { get; internal set; }
         public virtual string Name { get; set; }
-        public ParameterSet Parameters { get; } = new ParameterSet();
+        public ParameterSet Parameters { get; internal set; } = new ParameterSet();
 
         public Parameter get_Parameter(Guid guid) => Parameters.Cast<Parameter>().FirstOrDefault(p => p.IsShared && p.GUID == guid);
     }
@@ -50,7 +50,7 @@ namespace Autodesk.Revit.DB
             Document.CheckModifiable();
             var copy = (ElementType)MemberwiseClone();
             copy.Name = name;
-            copy.Parameters.Clear();
+            copy.Parameters = new ParameterSet();
             foreach (Parameter p in Parameters) copy.Parameters.Add(p.CopyFor(copy));
             Document.Add(copy);
             return copy;
@@ -87,7 +87,6 @@ namespace Autodesk.Revit.DB
         private readonly List<Parameter> items = new List<Parameter>();
         public int Size => items.Count;
         internal void Add(Parameter p) => items.Add(p);
-        internal void Clear() => items.Clear();
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 

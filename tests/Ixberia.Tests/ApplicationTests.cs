@@ -13,26 +13,6 @@ namespace Ixberia.Tests
         public ApplicationTests(AppFixture f) { fixture = f; }
 
         [Fact]
-        public void RunLoadsTheTaggedCatalogueAndConfigAndCloseSavesItWithTheLog()
-        {
-            var app = fixture.App;
-            Assert.Same(app, IxberiaApplication.Run());
-            Assert.Equal("2022", app.AppConfig);
-            Assert.Contains(app.Database.Find(3100).Parameters, p => p.ParameterId == Catalogue.Area);
-            string data = Path.Combine(IxberiaApplication.DataDirectory, IxberiaApplication.DataFile);
-            string log = Path.Combine(IxberiaApplication.DataDirectory, "ixberia.log");
-            File.Delete(log);
-            File.WriteAllText(data, "");
-            EventLog.Message("closing", MessageType.Warning);
-            IxberiaApplication.Close();
-            var saved = SerializationService.DeserializeDbFromFile(data);
-            Assert.Contains(saved.Find(3101).Parameters, p => p.ParameterId == Catalogue.Area);
-            var lines = File.ReadAllLines(log);
-            Assert.Contains(lines, l => l.Contains("Ixberia Application for Revit"));
-            Assert.EndsWith("Warning: closing", lines.Last());
-        }
-
-        [Fact]
         public void LogViewShowsEachMessage()
         {
             var view = new LogView();

@@ -27,6 +27,7 @@ namespace Ixberia.Tests
         public static readonly Guid Height = Guid.Parse("5dbcad2a-8728-4c0a-b42d-acd234dbd890");
         public static readonly Guid Area = Guid.Parse("9e3149c6-22f6-42c1-88d7-1790f1d1e472");
         public static readonly Guid Code = Guid.Parse("668f9c47-f2ce-4b3f-ab63-f61f302f50a2");
+        public static readonly Guid Drives = Guid.Parse("8f710be6-6734-4a19-af21-6d6c4892e0df");
         public static readonly Guid FanDescr = Guid.Parse("97307837-0F28-45D2-A24B-5CF5005590B2");
 
         public static Param P(Guid id, string name, string value, ValType type = ValType.StringType, int group = 1) =>
@@ -42,7 +43,8 @@ namespace Ixberia.Tests
 
         public static Subgroup Damper(long id, string width, string height) => With(Node(2, id, null, "FDV " + width + "x" + height, 1),
             P(FanDescr, "Description", "Fire damper " + id), P(Rfa, "Family", "FDV330.rfa"),
-            P(Width, "Width", width, ValType.DecimalType, 12), P(Height, "Height", height, ValType.DecimalType, 12), P(Code, "codeBIM", "FDV" + id));
+            P(Width, "Width", width, ValType.DecimalType, 12), P(Height, "Height", height, ValType.DecimalType, 12), P(Code, "codeBIM", "FDV" + id),
+            P(Drives, "Drives", "2", ValType.IntType, 8));
 
         static Subgroup With(Subgroup s, params Param[] ps)
         {
@@ -94,6 +96,9 @@ namespace Ixberia.Tests
         public static void Install()
         {
             Directory.CreateDirectory(IxberiaApplication.FilesDirectory);
+            foreach (var family in new[] { "Onyx.rfa", "FDV330.rfa" })
+                File.WriteAllText(Path.Combine(IxberiaApplication.FilesDirectory, family), "family placeholder");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgramData", "ixberia_shared_parameters.txt"), BrowserCommand.SharedParameterFile, true);
             using (var picture = new System.Drawing.Bitmap(8, 8))
                 picture.Save(Path.Combine(IxberiaApplication.FilesDirectory, "onyx.png"), System.Drawing.Imaging.ImageFormat.Png);
             File.WriteAllText(Path.Combine(IxberiaApplication.DataDirectory, IxberiaApplication.DataFile), Json());

@@ -40,6 +40,11 @@ namespace Ixberia.Tests
         }
 
         /// <summary>
+        /// What went wrong in the last WhenShown action (which then closed its form).
+        /// </summary>
+        public static Exception Failure;
+
+        /// <summary>
         /// Acts on the next open form that fits, once it shows (also inside a modal loop).
         /// </summary>
         public static void WhenShown<T>(Action<T> act, Func<T, bool> fits = null) where T : Form
@@ -50,7 +55,12 @@ namespace Ixberia.Tests
                 var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (fits == null || fits(f)));
                 if (form == null) return;
                 timer.Stop();
-                act(form);
+                try { act(form); }
+                catch (Exception error)
+                {
+                    Failure = error;
+                    form.Close();
+                }
             };
             timer.Start();
         }
