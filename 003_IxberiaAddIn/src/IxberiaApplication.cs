@@ -15,6 +15,7 @@ using System.Windows;
 using System.Net.Http;
 
 using Ixberia.AddIn.UI;
+using Ixberia.Core;
 using Newtonsoft.Json;
 
 namespace Ixberia.AddIn

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Diagnostics;
-using Ixberia.Network;
+using Ixberia.Core;
 
 namespace Ixberia.AddIn.UI
 {
