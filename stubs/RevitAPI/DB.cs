@@ -32,14 +32,7 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(Guid guid) => Parameters.Cast<Parameter>().FirstOrDefault(p => p.IsShared && p.GUID == guid);
     }
 
-    public class Material : Element
-    {
-        public static ElementId Create(Document document, string name)
-        {
-            document.CheckModifiable();
-            return document.Add(new Material { Name = name }).Id;
-        }
-    }
+    public class Material : Element { }
 
     public class Family : Element { }
 
@@ -75,27 +68,21 @@ namespace Autodesk.Revit.DB
         public FamilySymbol Symbol { get; internal set; }
     }
 
-    public class ElementSet : IEnumerable
-    {
-        private readonly List<Element> items = new List<Element>();
-        public void Insert(Element e) => items.Add(e);
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
-    }
+    public class ElementSet { }
 
     public class ParameterSet : IEnumerable
     {
         private readonly List<Parameter> items = new List<Parameter>();
-        public int Size => items.Count;
         internal void Add(Parameter p) => items.Add(p);
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
 
-    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, HVACTemperature = 107 }
+    public enum ParameterType { Invalid, Text, Integer, Number, Length, Material, HVACTemperature = 107 }
 
 #pragma warning disable CS0618
-    public enum DisplayUnitType { DUT_UNDEFINED = -2, DUT_GENERAL = -1, DUT_METERS = 0, DUT_CENTIMETERS = 1, DUT_MILLIMETERS = 2, DUT_SQUARE_METERS = 12, DUT_CUBIC_METERS = 22, DUT_DECIMAL_DEGREES = 24, DUT_CELSIUS = 57 }
+    public enum DisplayUnitType { DUT_UNDEFINED = -2, DUT_GENERAL = -1, DUT_MILLIMETERS = 2, DUT_CELSIUS = 57 }
 
     public class ForgeTypeId
     {
@@ -104,38 +91,27 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// Internal units are Revit's: feet, square and cubic feet, radians, kelvin.
+    /// Internal units are Revit's: feet and kelvin.
     /// </summary>
     public static class UnitUtils
     {
         private static readonly Dictionary<DisplayUnitType, Func<double, double>> toInternal = new Dictionary<DisplayUnitType, Func<double, double>>
         {
             { DisplayUnitType.DUT_GENERAL, v => v },
-            { DisplayUnitType.DUT_METERS, v => v / 0.3048 },
-            { DisplayUnitType.DUT_CENTIMETERS, v => v / 30.48 },
             { DisplayUnitType.DUT_MILLIMETERS, v => v / 304.8 },
-            { DisplayUnitType.DUT_SQUARE_METERS, v => v / (0.3048 * 0.3048) },
-            { DisplayUnitType.DUT_CUBIC_METERS, v => v / (0.3048 * 0.3048 * 0.3048) },
-            { DisplayUnitType.DUT_DECIMAL_DEGREES, v => v * Math.PI / 180 },
             { DisplayUnitType.DUT_CELSIUS, v => v + 273.15 },
         };
 
         private static readonly Dictionary<DisplayUnitType, Func<double, double>> fromInternal = new Dictionary<DisplayUnitType, Func<double, double>>
         {
             { DisplayUnitType.DUT_GENERAL, v => v },
-            { DisplayUnitType.DUT_METERS, v => v * 0.3048 },
-            { DisplayUnitType.DUT_CENTIMETERS, v => v * 30.48 },
             { DisplayUnitType.DUT_MILLIMETERS, v => v * 304.8 },
-            { DisplayUnitType.DUT_SQUARE_METERS, v => v * (0.3048 * 0.3048) },
-            { DisplayUnitType.DUT_CUBIC_METERS, v => v * (0.3048 * 0.3048 * 0.3048) },
-            { DisplayUnitType.DUT_DECIMAL_DEGREES, v => v * 180 / Math.PI },
             { DisplayUnitType.DUT_CELSIUS, v => v - 273.15 },
         };
 
         public static double ConvertToInternalUnits(double value, DisplayUnitType unit) => toInternal[unit](value);
-        public static double ConvertFromInternalUnits(double value, DisplayUnitType unit) => fromInternal[unit](value);
         public static double ConvertFromInternalUnits(double value, ForgeTypeId unit) =>
-            ConvertFromInternalUnits(value, (DisplayUnitType)Enum.Parse(typeof(DisplayUnitType), unit.TypeId));
+            fromInternal[(DisplayUnitType)Enum.Parse(typeof(DisplayUnitType), unit.TypeId)](value);
     }
 
     public class Definition
@@ -147,13 +123,11 @@ namespace Autodesk.Revit.DB
     public class ExternalDefinition : Definition
     {
         public Guid GUID { get; internal set; }
-        public DefinitionGroup OwnerGroup { get; internal set; }
     }
 
     public class Definitions : IEnumerable
     {
         internal readonly List<Definition> Items = new List<Definition>();
-        public int Size => Items.Count;
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
@@ -166,7 +140,6 @@ namespace Autodesk.Revit.DB
     public class DefinitionGroups : IEnumerable
     {
         internal readonly List<DefinitionGroup> Items = new List<DefinitionGroup>();
-        public int Size => Items.Count;
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
@@ -176,20 +149,16 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public class DefinitionFile
     {
-        public string Filename { get; }
         public DefinitionGroups Groups { get; } = new DefinitionGroups();
 
         private static readonly Dictionary<string, ParameterType> dataTypes = new Dictionary<string, ParameterType>
         {
             { "TEXT", ParameterType.Text }, { "INTEGER", ParameterType.Integer }, { "NUMBER", ParameterType.Number },
-            { "LENGTH", ParameterType.Length }, { "AREA", ParameterType.Area }, { "VOLUME", ParameterType.Volume },
-            { "ANGLE", ParameterType.Angle }, { "URL", ParameterType.URL }, { "MATERIAL", ParameterType.Material },
-            { "YESNO", ParameterType.YesNo }, { "HVAC_TEMPERATURE", ParameterType.HVACTemperature },
+            { "LENGTH", ParameterType.Length }, { "MATERIAL", ParameterType.Material }, { "HVAC_TEMPERATURE", ParameterType.HVACTemperature },
         };
 
         internal DefinitionFile(string filename)
         {
-            Filename = filename;
             var groups = new Dictionary<string, DefinitionGroup>();
             foreach (var line in File.ReadAllLines(filename))
             {
@@ -207,7 +176,6 @@ namespace Autodesk.Revit.DB
                         GUID = Guid.Parse(cells[1]),
                         Name = cells[2],
                         ParameterType = dataTypes[cells[3]],
-                        OwnerGroup = group,
                     });
                 }
             }
@@ -226,7 +194,6 @@ namespace Autodesk.Revit.DB
         public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? throw new InvalidOperationException("Not a shared parameter.");
         public StorageType StorageType { get; }
         public DisplayUnitType DisplayUnitType { get; }
-        public bool HasValue => value != null;
 
         internal Parameter(Element element, Definition definition)
         {
@@ -234,19 +201,14 @@ namespace Autodesk.Revit.DB
             Definition = definition;
             switch (definition.ParameterType)
             {
-                case ParameterType.Text:
-                case ParameterType.URL: StorageType = StorageType.String; break;
-                case ParameterType.Integer:
-                case ParameterType.YesNo: StorageType = StorageType.Integer; break;
+                case ParameterType.Text: StorageType = StorageType.String; break;
+                case ParameterType.Integer: StorageType = StorageType.Integer; break;
                 case ParameterType.Material: StorageType = StorageType.ElementId; break;
                 default: StorageType = StorageType.Double; break;
             }
             switch (definition.ParameterType)
             {
                 case ParameterType.Length: DisplayUnitType = DisplayUnitType.DUT_MILLIMETERS; break;
-                case ParameterType.Area: DisplayUnitType = DisplayUnitType.DUT_SQUARE_METERS; break;
-                case ParameterType.Volume: DisplayUnitType = DisplayUnitType.DUT_CUBIC_METERS; break;
-                case ParameterType.Angle: DisplayUnitType = DisplayUnitType.DUT_DECIMAL_DEGREES; break;
                 case ParameterType.HVACTemperature: DisplayUnitType = DisplayUnitType.DUT_CELSIUS; break;
                 case ParameterType.Number: DisplayUnitType = DisplayUnitType.DUT_GENERAL; break;
                 default: DisplayUnitType = DisplayUnitType.DUT_UNDEFINED; break;
@@ -282,27 +244,18 @@ namespace Autodesk.Revit.DB
     public class Transaction : IDisposable
     {
         private readonly Document document;
-        public string Name { get; private set; }
         public Transaction(Document document) { this.document = document; }
-        public Transaction(Document document, string name) : this(document) { Name = name; }
 
         public void Start(string name)
-        {
-            Name = name;
-            Start();
-        }
-
-        public void Start()
         {
             if (document.IsModifiable) throw new InvalidOperationException("A transaction is already open.");
             document.Open(this);
         }
 
         public void Commit() => document.Close(this, true);
-        public void RollBack() => document.Close(this, false);
         public void Dispose()
         {
-            if (document.Transaction == this) RollBack();
+            if (document.Transaction == this) document.Close(this, false);
         }
     }
 
@@ -332,9 +285,8 @@ namespace Autodesk.Revit.DB
         private int committedCount;
 
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
-        public string Title { get; set; } = "Project1";
         internal Transaction Transaction { get; private set; }
-        public bool IsModifiable => Transaction != null;
+        internal bool IsModifiable => Transaction != null;
         internal IEnumerable<Element> Elements => elements;
 
         public Document(Autodesk.Revit.ApplicationServices.Application application) { Application = application; }
@@ -402,7 +354,6 @@ namespace Autodesk.Revit.ApplicationServices
     public class Application
     {
         public string SharedParametersFilename { get; set; } = "";
-        public string VersionNumber => "2022";
 
         /// <summary>
         /// Null when no file is set or the file does not exist, as in Revit.
@@ -419,7 +370,6 @@ namespace Autodesk.Revit.Attributes
     [System.AttributeUsage(System.AttributeTargets.Class)]
     public class TransactionAttribute : System.Attribute
     {
-        public TransactionMode Mode { get; }
-        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 }

@@ -32,7 +32,6 @@ namespace Autodesk.Revit.UI
     {
         public string AssemblyName { get; set; }
         public string ClassName { get; set; }
-        public string ToolTip { get; set; }
 
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name)
         {
@@ -70,9 +69,6 @@ namespace Autodesk.Revit.UI
     public class UIControlledApplication
     {
         public List<RibbonPanel> Panels { get; } = new List<RibbonPanel>();
-        public Autodesk.Revit.ApplicationServices.Application ControlledApplication { get; }
-
-        public UIControlledApplication(Autodesk.Revit.ApplicationServices.Application application) { ControlledApplication = application; }
 
         public RibbonPanel CreateRibbonPanel(string panelName)
         {

@@ -28,7 +28,7 @@ namespace RevitHost
         public Host(string manifest)
         {
             this.manifest = Path.GetFullPath(manifest);
-            Controlled = new UIControlledApplication(Revit);
+            Controlled = new UIControlledApplication();
             UI = new UIApplication(Revit) { ActiveUIDocument = new UIDocument(new Document(Revit)) };
         }
 

@@ -41,9 +41,6 @@ namespace SqlServerStandIn
         public static readonly StandInFactory Instance = new StandInFactory();
 
         public override DbConnection CreateConnection() => new StandInConnection();
-        public override DbCommand CreateCommand() => new StandInCommand();
-        public override DbParameter CreateParameter() => new MySqlParameter();
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() => new SqlConnectionStringBuilder();
     }
 
     public sealed class StandInConnection : DbConnection
@@ -180,8 +177,7 @@ namespace SqlServerStandIn
             sql = Regex.Replace(sql, @"\[dbo\]\.", "");
             sql = Regex.Replace(sql, @"\[([^\]]*)\]", "`$1`");
             sql = Regex.Replace(sql, @"^(\s*)INSERT\s+(?!INTO)", "$1INSERT INTO ", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-            sql = Regex.Replace(sql, @"\bAS (bigint|int|smallint|tinyint)\)", "AS SIGNED)", RegexOptions.IgnoreCase);
-            return Regex.Replace(sql, @"\bAS nvarchar\(max\)\)", "AS CHAR)", RegexOptions.IgnoreCase);
+            return sql;
         }
     }
 
