@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Ixberia.Core
@@ -28,6 +29,8 @@ namespace Ixberia.Core
             table.Dock = DockStyle.Fill;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // The drop-down's own font, so the panel keeps the size it is hosted at.
+            Font = SystemFonts.MenuFont;
             Controls.Add(table);
         }
 
@@ -46,6 +49,8 @@ namespace Ixberia.Core
                 table.Controls.Add(new Label { Text = filter.Key, AutoSize = true, Anchor = AnchorStyles.Left });
                 table.Controls.Add(box);
             }
+            // A ToolStripControlHost shows the panel at its Size, which AutoSize alone does not set there.
+            Size = PreferredSize;
         }
     }
 }

@@ -46,6 +46,20 @@ namespace Ixberia.Tests
         {
             var form = new IxberiaForm();
             form.LoadDatabase(Catalogue.Tagged());
+            form.Show();
+            // On each view's open drop-down, every filter name and value list lies whole inside the panel.
+            Func<Control, System.Drawing.Rectangle> screen = c => c.RectangleToScreen(c.ClientRectangle);
+            foreach (var tab in Tabs(form))
+            {
+                tab.Item2.PerformClick();
+                var dropDown = Field<ToolStripDropDownButton>(tab.Item3, "filterBtn");
+                dropDown.ShowDropDown();
+                var shown = (FilterPanel)((ToolStripControlHost)dropDown.DropDown.Items[0]).Control;
+                Assert.True(Pump(() => shown.Visible));
+                foreach (Control c in shown.Controls[0].Controls)
+                    Assert.True(screen(shown).Contains(screen(c)) && screen(dropDown.DropDown).Contains(screen(c)), c.Text + " " + screen(c));
+                dropDown.HideDropDown();
+            }
             var onyx = (OnyxItemView)Tabs(form)[0].Item3;
             var panel = (FilterPanel)Field<Dictionary<DbNode, ToolStripControlHost>>(onyx, "filterUIcache").Values.Single().Control;
             var voltage = panel.Controls[0].Controls.OfType<ComboBox>().Single(b => (string)b.Tag == "Voltage");
@@ -54,6 +68,7 @@ namespace Ixberia.Tests
             Assert.Equal(new[] { "ONX-1001", "ONX-1010" }, Leaves(Field<TreeView>(onyx, "itemTV")));
             voltage.SelectedItem = "";
             Assert.Equal(3, Leaves(Field<TreeView>(onyx, "itemTV")).Length);
+            form.Close();
         }
 
         [Fact]
