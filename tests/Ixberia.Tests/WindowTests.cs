@@ -52,13 +52,13 @@ namespace Ixberia.Tests
             foreach (var tab in Tabs(form))
             {
                 tab.Item2.PerformClick();
-                var dropDown = Field<ToolStripDropDownButton>(tab.Item3, "filterBtn");
-                dropDown.ShowDropDown();
-                var shown = (FilterPanel)((ToolStripControlHost)dropDown.DropDown.Items[0]).Control;
+                var filterBtn = Field<ToolStripDropDownButton>(tab.Item3, "filterBtn");
+                filterBtn.ShowDropDown();
+                var shown = (FilterPanel)((ToolStripControlHost)filterBtn.DropDown.Items[0]).Control;
                 Assert.True(Pump(() => shown.Visible));
                 foreach (Control c in shown.Controls[0].Controls)
-                    Assert.True(screen(shown).Contains(screen(c)) && screen(dropDown.DropDown).Contains(screen(c)), c.Text + " " + screen(c));
-                dropDown.HideDropDown();
+                    Assert.True(screen(shown).Contains(screen(c)) && screen(filterBtn.DropDown).Contains(screen(c)), c.Text + " " + screen(c));
+                filterBtn.HideDropDown();
             }
             var onyx = (OnyxItemView)Tabs(form)[0].Item3;
             var panel = (FilterPanel)Field<Dictionary<DbNode, ToolStripControlHost>>(onyx, "filterUIcache").Values.Single().Control;
