@@ -37,9 +37,10 @@ namespace PelroRio
             if (fSymbol != null) return fSymbol;
             FilteredElementCollector collector3 = new FilteredElementCollector(document);
             IEnumerable<FamilySymbol> familyTypes2 = collector3.OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>().Where(f => f.FamilyName.Contains(familyName));
-            // Any type of the family serves as the template for Duplicate; if the family holds no
-            // type, fSymbol is null here.
+            // Any type of the family serves as the template for Duplicate; when the family could not
+            // be loaded or holds no type, there is none and null is returned.
             fSymbol = familyTypes2.FirstOrDefault();
+            if (fSymbol == null) return null;
             using (var transcationSP = new Transaction(document))
             {
                 transcationSP.Start("New type");
@@ -183,10 +184,10 @@ namespace PelroRio
                         }
                         else if (p.StorageType == StorageType.Double)
                         {
-                            // Temperature values get 273.15 added to the stored double instead of
-                            // the general unit conversion.
-                            if (p.Definition.ParameterType == ParameterType.HVACTemperature) val = Convert.ToString(p.AsDouble() + 273.15);
-                            else if ((int)p.Definition.ParameterType == 140) val = Convert.ToString(p.AsDouble() + 273.15);
+                            // Temperature values are stored in kelvin and written in degrees Celsius,
+                            // instead of going through the general unit conversion.
+                            if (p.Definition.ParameterType == ParameterType.HVACTemperature) val = Convert.ToString(p.AsDouble() - 273.15);
+                            else if ((int)p.Definition.ParameterType == 140) val = Convert.ToString(p.AsDouble() - 273.15);
                             else val = Convert.ToString(UnitUtils.ConvertFromInternalUnits(p.AsDouble(), p.GetUnitTypeId()));
                         }
                         else if (p.StorageType == StorageType.Integer)

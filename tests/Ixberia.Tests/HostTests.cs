@@ -36,7 +36,7 @@ namespace Ixberia.Tests
         /// <summary>
         /// Browser: on the given tab, picks the item of that name in the tree and inserts it.
         /// </summary>
-        void Insert(int tab, string item)
+        void Insert(int tab, string item, Result expected = Result.Succeeded)
         {
             WhenShown<IxberiaForm>(form =>
             {
@@ -47,7 +47,7 @@ namespace Ixberia.Tests
             });
             var result = host.Run(Button(0));
             Assert.Null(Failure);
-            Assert.Equal(Result.Succeeded, result);
+            Assert.Equal(expected, result);
         }
 
         [Fact]
@@ -74,6 +74,12 @@ namespace Ixberia.Tests
         public void InsertLoadsTheTypeWithItsValuesAndPlacesIt()
         {
             host.Start();
+            // A family file that cannot be loaded fails the command and leaves the model as it was.
+            string onyx = Path.Combine(IxberiaApplication.FilesDirectory, "Onyx.rfa");
+            File.Move(onyx, onyx + ".away");
+            try { Insert(0, "ONX-1001", Result.Failed); }
+            finally { File.Move(onyx + ".away", onyx); }
+            Assert.Empty(new FilteredElementCollector(Model));
             Insert(1, "FDV 400x300");
             Insert(1, "FDV 400x300");
             Insert(0, "ONX-1001");
@@ -99,11 +105,27 @@ namespace Ixberia.Tests
             File.Delete(report);
             Assert.Equal(Result.Succeeded, host.Run(Button(1)));
             Assert.False(File.Exists(report));
-            Insert(0, "ONX-1001");
-            Insert(1, "FDV 400x300");
-            Insert(1, "FDV 400x300");
+            // A temperature field, stored in kelvin, is reported in degrees Celsius.
+            string sp = BrowserCommand.SharedParameterFile, shared = File.ReadAllText(sp);
+            var temperature = Guid.Parse("73d6d043-3ae6-4dda-b75e-e8036d272d91");
+            File.AppendAllText(sp, $"PARAM\t{temperature}\tTemperature\tHVAC_TEMPERATURE\t\t4\t1\t\t1\r\n");
+            try
+            {
+                Insert(0, "ONX-1001");
+                Insert(1, "FDV 400x300");
+                Insert(1, "FDV 400x300");
+            }
+            finally { File.WriteAllText(sp, shared); }
+            var damper = new FilteredElementCollector(Model).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>().Single(t => t.Name == "FDV 400x300");
+            using (var t = new Transaction(Model))
+            {
+                t.Start("Temperature");
+                damper.get_Parameter(temperature).Set(UnitUtils.ConvertToInternalUnits(20, DisplayUnitType.DUT_CELSIUS));
+                t.Commit();
+            }
             host.Run(Button(1));
             var rows = File.ReadAllLines(report).Select(l => l.Split(';')).ToArray();
+            Assert.Equal("20", rows[1][Array.IndexOf(rows[0], "Temperature")]);
             Assert.Equal(new[] { "Family", "Type", "Instances", "Description" }, rows[0].Take(4));
             Assert.Equal(3, rows.Length);
             int width = Array.IndexOf(rows[0], "Width"), drives = Array.IndexOf(rows[0], "Number of drives"), power = Array.IndexOf(rows[0], "Power");
