@@ -137,6 +137,12 @@ namespace Ixberia.Tests
             view.LoadData(db.Groups[1]);
             Assert.Equal(0.106.ToString(), db.Find(3100).Parameters.Single(p => p.ParameterId == Catalogue.Area).Value);
             var tree = Field<TreeView>(view, "itemTV");
+            // Filters that hide every item leave no item selected.
+            var panel = (Core.FilterPanel)Field<Dictionary<DbNode, ToolStripControlHost>>(view, "filterUIcache").Values.Single().Control;
+            var filters = panel.Controls[0].Controls.OfType<ComboBox>().ToDictionary(b => (string)b.Tag);
+            filters["Width"].SelectedItem = filters["Height"].SelectedItem = "400";
+            Assert.Null(view.SelectedItem);
+            filters["Width"].SelectedItem = filters["Height"].SelectedItem = "";
             tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[1];
             WhenShown<Core.CustomFanItemDlg>(dlg =>
             {

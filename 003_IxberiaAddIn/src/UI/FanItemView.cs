@@ -188,8 +188,10 @@ namespace Ixberia.AddIn.UI
             else
             {
                 using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+                using (var loaded = Image.FromStream(fs))
                 {
-                    var img = Image.FromStream(fs);
+                    // A copy, because an image read from a stream needs that stream open.
+                    var img = new Bitmap(loaded);
                     picCache[file] = img;
                     return img;
                 }
@@ -199,12 +201,14 @@ namespace Ixberia.AddIn.UI
 
         /// <summary>
         /// Setting SelectedIndex to 0 raises subpackageCB_SelectedIndexChanged, which runs the
-        /// whole calculate, filter and load chain for the first subgroup.
+        /// whole calculate, filter and load chain for the first subgroup; the combo box holds only
+        /// this group's subgroups.
         /// </summary>
         public void LoadData(DbNode group)
         {
             groupData = group;
             subpackageCB.DisplayMember = "Name";
+            subpackageCB.Items.Clear();
             subpackageCB.Items.AddRange(group.Subgroups.ToArray());
 
             if (subpackageCB.Items.Count > 0)
@@ -524,19 +528,16 @@ namespace Ixberia.AddIn.UI
 
             if (itemTV.Nodes.Count > 0)
             {
-                // Follows first children down to the deepest node and shows it directly; the
-                // tree's SelectedNode is not set, so SelectedItemChanged is not raised for this
-                // pick.
+                // Follows first children down to the deepest node and takes it as a tree pick:
+                // an item is shown with its add button state, any other node clears the
+                // selection, and SelectedItemChanged is raised either way.
                 TreeNode node = itemTV.Nodes[0];
                 while (node.Nodes.Count > 0)
                 {
                     node = node.Nodes[0];
                 }
 
-                activeNode = node;
-                DbNode data = node.Tag as DbNode;
-                selectedItem = data;
-                DisplayItem(data);
+                itemTV_AfterSelect(itemTV, new TreeViewEventArgs(node));
                 itemTV.Focus();
             }
         }
