@@ -179,8 +179,19 @@ namespace Ixberia.Core
                     Directory.CreateDirectory(Path.GetDirectoryName(localResource));
                     await client.DownloadFileTaskAsync(fileLocation, localResource);
                     // Entries go into destination itself rather than into the archive's subfolder,
-                    // and the zip is then deleted so only its contents remain.
-                    ZipFile.ExtractToDirectory(localResource, destination);
+                    // replacing files an earlier download left there; an entry whose path lands
+                    // outside destination is refused. The zip is then deleted so only its contents
+                    // remain.
+                    using (ZipArchive archive = ZipFile.OpenRead(localResource))
+                    {
+                        foreach (ZipArchiveEntry entry in archive.Entries)
+                        {
+                            string file = Path.Combine(destination, entry.FullName);
+                            if (!IsInsideFolder(file, destination)) throw new IOException();
+                            Directory.CreateDirectory(Path.GetDirectoryName(file));
+                            if (entry.Name != "") entry.ExtractToFile(file, true);
+                        }
+                    }
 
                     if (File.Exists(localResource))
                     {

@@ -141,13 +141,14 @@ namespace Ixberia.Core
 		}
 
 		/// <summary>
-		/// Adding 10000000 to the Id gives the copy an id that differs from its source. Each
-		/// parameter is copied through its own Clone, so edits in the dialog do not touch the
-		/// original item. Name, Tags and Subgroups are not copied.
+		/// Adding 10000000 to the Id, as often as the group already holds that id, gives the copy
+		/// an id of its own. Each parameter is copied through its own Clone, so edits in the dialog
+		/// do not touch the original item. Name, Tags and Subgroups are not copied.
 		/// </summary>
 		private DbNode Clone(DbNode node) {
 			DbNode newNode = new DbNode();
 			newNode.Id = node.Id + 10000000;
+			while (DbNode.Find(groupData, newNode.Id) != null) newNode.Id += 10000000;
 			newNode.GroupId = node.GroupId;
 			newNode.ParentId = node.ParentId;
 			newNode.Parameters = new List<Parameter>();
@@ -204,8 +205,10 @@ namespace Ixberia.Core
 			if (picCache.ContainsKey(file)) {
 				return picCache[file];
 			} else {
-				using (FileStream fs = new FileStream(Path.Combine(IxberiaApplication.FilesDirectory, file), FileMode.Open, FileAccess.Read)) {
-					Image img = Image.FromStream(fs);
+				using (FileStream fs = new FileStream(Path.Combine(IxberiaApplication.FilesDirectory, file), FileMode.Open, FileAccess.Read))
+				using (Image loaded = Image.FromStream(fs)) {
+					// A copy, because an image read from a stream needs that stream open.
+					Image img = new Bitmap(loaded);
 					picCache[file] = img;
 					return img;
 				}
@@ -234,8 +237,9 @@ namespace Ixberia.Core
 			this.groupData = group;
 			// First level - families
 			subpackageCB.DisplayMember = "Name";
-			// AddRange appends to any items already present. Setting SelectedIndex to 0 raises
+			// Only this group's families are listed. Setting SelectedIndex to 0 raises
 			// SelectedIndexChanged, which loads the first family.
+			subpackageCB.Items.Clear();
 			subpackageCB.Items.AddRange(group.Subgroups.ToArray<object>());
 
 			if (subpackageCB.Items.Count > 0) {
@@ -255,9 +259,13 @@ namespace Ixberia.Core
 				var grouping = pv.GroupBy(v => revitGroupNames[v.RevitGroupId])
 					.ToDictionary(k => k.Key, k => k.ToList());
 				
-				// Clean grids
+				// Clean grids, description and pictures
 				paramsDGV.Rows.Clear();
 				fileLV.Items.Clear();
+				descrTB.Text = "";
+				photoPB.Image = null;
+				assemblyIV.Images = null;
+				dropIV.Images = null;
 
 				foreach (var p in item.Parameters) {
 					// Process special meaning parameter
@@ -317,7 +325,8 @@ namespace Ixberia.Core
 			var pg = new DataGridViewCellStyle();
 			pg.BackColor = darkFrapBlue;
 			pg.ForeColor = Color.White;
-			pg.Font = new Font("Tahoma", 9, FontStyle.Bold);
+			// The name label's font, so no new font is made for every item shown.
+			pg.Font = nameLbl.Font;
 			foreach (KeyValuePair<string, List<Parameter>> kvp in grouping) {
 				var row = new DataGridViewRow();
 				row.Cells.Add(new DataGridViewTextBoxCell());
@@ -462,18 +471,15 @@ namespace Ixberia.Core
 
 			// Select first node
 			if (itemTV.Nodes.Count > 0) {
-				// Descends through the first children to reach the first leaf. Setting the fields
-				// directly skips itemTV.SelectedNode, so AfterSelect does not run,
-				// SelectedItemChanged is not raised, and addItemBtn keeps its current state.
+				// Descends through the first children to reach the first leaf and takes it as a tree
+				// pick: an item is shown with its add button state, a series or variant clears the
+				// selection, and SelectedItemChanged is raised either way.
 				TreeNode n = itemTV.Nodes[0];
 				while (n.Nodes.Count > 0) {
 					n = n.Nodes[0];
 				}
 
-				activeNode = n;
-				DbNode item = n.Tag as DbNode;
-				this.selectedItem = item;
-				DisplayItem(item);
+				itemTV_AfterSelect(itemTV, new TreeViewEventArgs(n));
 				itemTV.Focus();
 			}
 		}
@@ -521,6 +527,7 @@ namespace Ixberia.Core
 						itemTV.SelectedNode = newTreeNode;
 						itemTV.Focus();
 					}
+					dlg.Dispose();
 				}
 
 			}
@@ -539,9 +546,9 @@ namespace Ixberia.Core
 
 		private void fileLV_DoubleClick(object sender, EventArgs e) {
 			if (fileLV.SelectedItems.Count == 1) {
-				// Opens the file text stored in the item's Tag with the program the shell
-				// associates with it.
-				System.Diagnostics.Process.Start(fileLV.SelectedItems[0].Tag as string);
+				// Opens the file named in the item's Tag, found in the files folder, with the program
+				// the shell associates with it.
+				System.Diagnostics.Process.Start(Path.Combine(IxberiaApplication.FilesDirectory, fileLV.SelectedItems[0].Tag as string));
 			}
 		}
 	}

@@ -1,7 +1,7 @@
 /*
  * Shows one image at a time from its own list, with previous and next buttons that wrap around at
- * both ends. Assigning Images copies the given list, moves back to the first image and enables the
- * buttons only when there are at least two images.
+ * both ends. Assigning Images copies the given list, moves back to the first image, or clears the
+ * picture when there is none, and enables the buttons only when there are at least two images.
  */
 using System.Collections.Generic;
 using System.Drawing;
@@ -51,6 +51,10 @@ namespace Ixberia.Core
             if (images.Count > 0)
             {
                 Display(images[selectedIndex]);
+            }
+            else
+            {
+                pictureBox.Image = null;
             }
         }
 

@@ -109,14 +109,16 @@ namespace Ixberia.Core
             if (mode == 0) instance.AppType = "Revit";
 
             //load app specific configuration from registry
-            string hexKey = (string)RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
-              .OpenSubKey($@"SOFTWARE\mileRex\Ixberia\{instance.AppType}")
-              .GetValue("Config");
+            string hexKey;
+            using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (var configKey = baseKey.OpenSubKey($@"SOFTWARE\mileRex\Ixberia\{instance.AppType}"))
+                hexKey = (string)configKey?.GetValue("Config");
 
             //check for revit version key in case of registry corruption
             Regex re = new Regex(@"\d+");
-            // Keeps the first run of digits: a stored value "ab2022c", for example, yields "2022".
-            var detectVersion = re.Match(hexKey);
+            // Keeps the first run of digits: a stored value "ab2022c", for example, yields "2022";
+            // a missing key or value yields "".
+            var detectVersion = re.Match(hexKey ?? "");
 
             //write config
             instance.AppConfig = detectVersion.ToString();

@@ -1,8 +1,8 @@
 /*
  * Shows the event log as coloured lines in a read-only black text box. The form subscribes to
  * EventLog in its constructor and appends every message with a timestamp, colouring errors red,
- * warnings orange and everything else sky blue. Closing only hides the form, so the same instance
- * keeps collecting messages and can be shown again.
+ * warnings orange and everything else sky blue. The user's close only hides the form, so the same
+ * instance keeps collecting messages and can be shown again; disposing it stops the collecting.
  */
 using System;
 using System.Drawing;
@@ -19,6 +19,9 @@ namespace Ixberia.Core
         public LogView()
         {
             InitializeComponent();
+            // The handle is made on the creating thread, so that messages from other threads are
+            // marshalled to it from the start.
+            CreateHandle();
             EventLog.MessageEvent += new EventHandler<MessageEventArgs>(HandleMessageEvent);
         }
 
@@ -48,8 +51,8 @@ namespace Ixberia.Core
 
         private void SetText(string text, RichTextBox box, Color cl)
         {
-            // Messages raised on another thread are marshalled to the UI thread. If the form has
-            // no handle yet, the message is dropped.
+            // Messages raised on another thread are marshalled to the UI thread. Once the form's
+            // handle is gone, the message is dropped.
             if (box.InvokeRequired)
             {
                 SetTextCallback d = new SetTextCallback(SetText);
@@ -71,9 +74,13 @@ namespace Ixberia.Core
 
         private void LogView_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancelling the close keeps the form and its event handler alive.
-            e.Cancel = true;
-            this.Hide();
+            // Cancelling the user's close keeps the form and its event handler alive; an
+            // application exit, a shutdown or an owner's close goes ahead.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -82,6 +89,7 @@ namespace Ixberia.Core
             {
                 components.Dispose();
             }
+            if (disposing) EventLog.MessageEvent -= HandleMessageEvent;
             base.Dispose(disposing);
         }
 

@@ -157,10 +157,13 @@ namespace Ixberia.Core
 
                 // očisti prethodni prikaz
                 paramsDGV.Rows.Clear();
-                // Only the grid and the file list are cleared here. The description and the
-                // picture boxes keep the previous type's content unless this type has a matching
-                // tagged parameter.
+                // The grid, the file list, the description and the picture boxes are cleared, so
+                // nothing of the previous type stays beside this one.
                 fileLV.Items.Clear();
+                descrTB.Text = "";
+                pictureBox.Image = null;
+                effiPB.Image = null;
+                yieldPB.Image = null;
 
                 // Tags are tested in this order, so a parameter carrying both "-dscr" and "-pic"
                 // counts only as the description. When several parameters carry the same picture
@@ -491,6 +494,8 @@ namespace Ixberia.Core
             }
 
             // kada se dodaju redovi kolone moraju biti spremne
+            // The rows of a group loaded before are dropped first.
+            listDGV.Rows.Clear();
             if (items.Count > 0)
             {
                 // Headings are set up to the smaller of the grid's designer column count and the
@@ -641,9 +646,10 @@ namespace Ixberia.Core
         {
             if (fileLV.SelectedItems.Count == 1)
             {
-                // Opens the full stored value through the shell, so the program associated with
-                // that file type handles it. Only a single selection triggers this.
-                System.Diagnostics.Process.Start(fileLV.SelectedItems[0].Tag as string);
+                // Opens the stored value, found in the files folder, through the shell, so the
+                // program associated with that file type handles it. Only a single selection
+                // triggers this.
+                System.Diagnostics.Process.Start(Path.Combine(IxberiaApplication.FilesDirectory, fileLV.SelectedItems[0].Tag as string));
             }
         }
 

@@ -53,6 +53,13 @@ namespace Ixberia.Tests
         [Fact]
         public void StartAndStopLoadTheTaggedCatalogueAndSaveItWithTheLog()
         {
+            // Without the Config value the application still runs, with no configuration.
+            using (var key = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64).CreateSubKey(@"SOFTWARE\mileRex\Ixberia\Revit"))
+            {
+                key.DeleteValue("Config");
+                try { Assert.Equal("", IxberiaApplication.Run().AppConfig); }
+                finally { key.SetValue("Config", "RVT2022"); }
+            }
             Assert.Equal(Result.Succeeded, host.Start());
             Assert.Equal(new[] { Strings.uiCmdBrowser, Strings.uiCmdReport }, host.Controlled.Panels.Single().Buttons.Select(b => b.ItemText));
             var app = IxberiaApplication.Instance;

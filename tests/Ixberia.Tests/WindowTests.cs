@@ -22,7 +22,11 @@ namespace Ixberia.Tests
         [Fact]
         public void BrowseShowsATabPerKnownGroupWithTheItemsDetails()
         {
-            var db = Catalogue.Tagged();
+            // Damper 3100 has a mounting diagram, 3101 neither that nor a description.
+            var db = SerializationService.DeserializeDbFromJSON(Catalogue.Json());
+            db.Find(3100).Parameters.Add(new Parameter { ParameterId = Guid.Parse("5f3fe9c0-4ff7-40a7-9986-4c9ee866cc44"), Name = "Mounting diagram", Value = "onyx.png" });
+            db.Find(3101).Parameters.RemoveAll(p => p.ParameterId == Catalogue.FanDescr);
+            IxberiaApplication.LoadTags(db);
             db.Groups.Add(new DbNode { Id = 7, Name = "Unknown" });
             var form = new IxberiaForm();
             form.LoadDatabase(db);
@@ -37,8 +41,16 @@ namespace Ixberia.Tests
             var list = Field<DataGridView>(onyx, "listDGV");
             Assert.Equal(new[] { Strings.uiFamily, Strings.uiType, "Voltage", "Power" }, list.Columns.Cast<DataGridViewColumn>().Take(4).Select(c => c.HeaderText));
             Assert.Equal(new object[] { "Onyx 400", "ONX-1010", "400V", "9" }, list.Rows[2].Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value));
+            onyx.LoadData(db.Groups[0]);
+            Assert.Equal(3, list.Rows.Count);
             var fans = (FanItemView)Tabs(form)[1].Item3;
             Assert.Equal("FDV330 EI60 Manual FDV 400x300", Field<Label>(fans, "nameLbl").Text);
+            var mounting = Field<PictureBox>(Field<ImageView>(fans, "assemblyIV"), "pictureBox");
+            Assert.Equal("Fire damper 3100", Field<TextBox>(fans, "descrTB").Text);
+            Assert.NotNull(mounting.Image);
+            var fanTree = Field<TreeView>(fans, "itemTV");
+            fanTree.SelectedNode = fanTree.Nodes[0].Nodes[0].Nodes[1];
+            Assert.Equal(("", null), (Field<TextBox>(fans, "descrTB").Text, mounting.Image));
         }
 
         [Fact]
@@ -68,6 +80,13 @@ namespace Ixberia.Tests
             Assert.Equal(new[] { "ONX-1001", "ONX-1010" }, Leaves(Field<TreeView>(onyx, "itemTV")));
             voltage.SelectedItem = "";
             Assert.Equal(3, Leaves(Field<TreeView>(onyx, "itemTV")).Length);
+            // Fan filters that hide every damper leave no item to insert.
+            var fans = (FanItemView)Tabs(form)[1].Item3;
+            var sizes = ((FilterPanel)Field<Dictionary<DbNode, ToolStripControlHost>>(fans, "filterUIcache").Values.Single().Control)
+                .Controls[0].Controls.OfType<ComboBox>().ToDictionary(b => (string)b.Tag);
+            sizes["Width"].SelectedItem = sizes["Height"].SelectedItem = "400";
+            Assert.Null(fans.SelectedItem);
+            Assert.False(Field<Button>(form, "insertBtn").Enabled);
             form.Close();
         }
 
@@ -112,6 +131,10 @@ namespace Ixberia.Tests
             log.Close();
             Assert.False(log.Visible);
             Assert.False(log.IsDisposed);
+            // An application exit is not held up.
+            var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            Call(log, "LogView_FormClosing", log, exit);
+            Assert.False(exit.Cancel);
             EventLog.Message("a warning", MessageType.Warning);
             Assert.False(log.Visible);
             EventLog.Message("an error", MessageType.Error);
@@ -185,7 +208,8 @@ namespace Ixberia.Tests
         {
             CatalogueDb.Exec("UPDATE Subgroup SET Version = 2, Name = 'FDV330 new' WHERE Id = 110");
             Assert.Equal(0, await CustomerData_DataInterface.EF_interface.SaveToDB.UpdateSubGroupJSON(110));
-            File.Delete(Path.Combine(IxberiaApplication.FilesDirectory, "fdv330.txt"));
+            // An earlier download's file is replaced.
+            File.WriteAllText(Path.Combine(IxberiaApplication.FilesDirectory, "fdv330.txt"), "FDV330 old data");
             Directory.CreateDirectory(Path.Combine(server.Root, "data"));
             using (var zip = ZipFile.Open(Path.Combine(server.Root, "data", "110.zip"), ZipArchiveMode.Create))
             using (var entry = new StreamWriter(zip.CreateEntry("fdv330.txt").Open()))
@@ -205,6 +229,7 @@ namespace Ixberia.Tests
             Assert.Equal("FDV330 new", app.Database.Find(110).Name);
             Assert.Contains(app.Database.Find(3100).Parameters, p => p.ParameterId == Catalogue.Area);
             Assert.Equal("FDV330 data", File.ReadAllText(Path.Combine(IxberiaApplication.FilesDirectory, "fdv330.txt")));
+            Assert.Empty(Directory.GetFiles(IxberiaApplication.FilesDirectory, "*.zip"));
             Assert.Contains("FDV330 new", File.ReadAllText(Path.Combine(IxberiaApplication.DataDirectory, IxberiaApplication.DataFile)));
             Assert.NotSame(before, Tabs(form)[1].Item3);
             Assert.Equal("FDV330 new", ((ComboBox)Field<ComboBox>(Tabs(form)[1].Item3, "subpackageCB")).Text);
