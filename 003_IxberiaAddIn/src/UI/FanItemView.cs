@@ -235,8 +235,13 @@ namespace Ixberia.AddIn.UI
                     .GroupBy(v => revitGroupNames[v.RevitGroupId])
                     .ToDictionary(k => k.Key, k => k.ToList());
 
+                // The description and pictures of the previous item are cleared too.
                 paramsDGV.Rows.Clear();
                 fileLV.Items.Clear();
+                descrTB.Text = "";
+                photoPB.Image = null;
+                assemblyIV.Images = null;
+                dropPB.Image = null;
                 foreach (var p in item.Parameters)
                 {
 

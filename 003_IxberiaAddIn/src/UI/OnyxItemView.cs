@@ -105,11 +105,14 @@ namespace Ixberia.AddIn.UI
                     .Where(p => ! p.Taglist.ContainsKey("-h"))
                     .GroupBy(v => revitGroupNames[v.RevitGroupId])
                     .ToDictionary(k => k.Key, k => k.ToList());
-                // Only the grid and file list are cleared; the description and the three pictures
-                // keep earlier content unless this item supplies a parameter with the matching
-                // tag.
+                // The grid, the file list, the description and the three pictures are cleared, so
+                // nothing of the previous item stays beside this one.
                 paramsDGV.Rows.Clear();
                 fileLV.Items.Clear();
+                descrTB.Text = "";
+                pictureBox.Image = null;
+                effiPB.Image = null;
+                yieldPB.Image = null;
 
                 foreach (var p in item.Parameters)
                 {
