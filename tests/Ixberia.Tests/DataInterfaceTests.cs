@@ -81,7 +81,9 @@ namespace Ixberia.Tests
             var tree = new ArrayList { new RevitFamilyModel.ExcelTree { name = "Onyx XL", idTree = 50, version = 3 },
                 new RevitFamilyModel.ExcelTree { name = "Onyx XL 1", idTree = 51, idParent = 50, version = 3 } };
             var parameters = new ArrayList { new RevitFamilyModel.ExcelParameter { group = 12, instance = 1, Guid = Catalogue.Width, name = "Width", val = 250, dbType = 2, idTree = 51 } };
-            Save.UpdateGroupFromExcel(tree, parameters, 7, "Onyx");
+            Assert.Equal(0, Save.UpdateGroupFromExcel(tree, parameters, 7, "Onyx"));
+            // The same rows again cannot be stored, and the caller is told so.
+            Assert.Equal(-1, Save.UpdateGroupFromExcel(tree, parameters, 8, "Onyx"));
             var onyx = (await Get.AllCustomerData("ixberia")).Groups.Single(g => g.Id == 1);
             Assert.Equal(7, onyx.Version);
             var added = onyx.Subgroups.Single(s => s.Id == 50).Subgroups.Single();
@@ -105,6 +107,8 @@ namespace Ixberia.Tests
             Settings.connectionString = null;
             Settings.ConnectoToDbWithEf6("ixberia");
             Assert.Null(Settings.TestConnectionEF());
+            Assert.Null(WithNamedConnection("127.0.0.1,3306", Settings.TestConnectionEF));
+            Assert.Null(WithNamedConnection(".", Settings.TestConnectionEF));
             Assert.EndsWith("Błąd połączenia z bazą danych!", WithNamedConnection(@"127.0.0.1\SQLEXPRESS,1", Settings.TestConnectionEF));
         }
 

@@ -21,9 +21,10 @@ namespace CustomerData_DataInterface.EF_interface
         /// The group must already exist under groupName; otherwise FirstOrDefault returns null and
         /// the version assignment throws. Subgroup ids are taken from the spreadsheet's idTree as
         /// they are, while each parameter id is drawn one at a time from
-        /// GetFromDB.GetSubgroupParameterId.
+        /// GetFromDB.GetSubgroupParameterId. Returns 0 after a successful save and -1 when the save
+        /// throws, in which case nothing is stored.
         /// </summary>
-        public static void UpdateGroupFromExcel(ArrayList tree, ArrayList parameters, int version, string groupName)
+        public static int UpdateGroupFromExcel(ArrayList tree, ArrayList parameters, int version, string groupName)
         {
             using (EntityFramework.revitEntities_Ixberia context = new EntityFramework.revitEntities_Ixberia(string.IsNullOrEmpty(connectionString) ? CreateConnectionString() : connectionString))
             {
@@ -75,13 +76,13 @@ namespace CustomerData_DataInterface.EF_interface
                 }
 
                 // Any exception from the save, including the validation exception rethrown by
-                // SaveContext, is caught here and the method returns normally.
+                // SaveContext, is caught here and reported as -1.
                 try
                 {
                     ContextUtil.SaveContext(context);
-
+                    return 0;
                 }
-                catch { }
+                catch { return -1; }
             }
 
         }

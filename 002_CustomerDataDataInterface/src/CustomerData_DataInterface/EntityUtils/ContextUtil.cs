@@ -28,12 +28,13 @@ namespace CustomerData_DataInterface.EntityUtils
                 {
                     saveFailed = true;
 
-                    // On a conflict, the single failing entry is reloaded from the database unless
-                    // it is a new insert, and then the loop saves again. Reload replaces that
-                    // entry's pending values with the current database values. Single throws if
-                    // the exception carries anything other than exactly one entry.
-                    if (ex.Entries.Single().State != EntityState.Added)
-                        ex.Entries.Single().Reload();
+                    // On a conflict, each failing entry is reloaded from the database, and then the
+                    // loop saves again. Reload replaces that entry's pending values with the
+                    // current database values. A new insert cannot be reloaded, so a conflict on
+                    // one is thrown on instead of being tried again unchanged.
+                    foreach (var entry in ex.Entries)
+                        if (entry.State != EntityState.Added) entry.Reload();
+                        else throw;
                 }
 
 

@@ -54,17 +54,20 @@ namespace CustomerData_DataInterface.EntityUtils
             if (!File.Exists(path))
                 path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\IXBERIA\\Init.xml";
             // If the file is absent at both locations, opening it here throws a
-            // FileNotFoundException.
-            FileStream xmlFile = new FileStream(path, System.IO.FileMode.Open, FileAccess.Read);
+            // FileNotFoundException. The file is closed once read, also when reading fails.
+            System.Xml.XPath.XPathDocument xDocument;
+            using (FileStream xmlFile = new FileStream(path, System.IO.FileMode.Open, FileAccess.Read))
+            {
+                if (xmlFile == null)
+                    throw new Exception("Couldn't find configuration file Init.xml");
 
-            if (xmlFile == null)
-                throw new Exception("Couldn't find configuration file Init.xml");
+                XmlTextReader reader = new XmlTextReader(xmlFile);
+                // With no resolver, DTDs or external entities referenced by the file are not
+                // fetched.
+                reader.XmlResolver = null;
 
-            XmlTextReader reader = new XmlTextReader(xmlFile);
-            // With no resolver, DTDs or external entities referenced by the file are not fetched.
-            reader.XmlResolver = null;
-
-            System.Xml.XPath.XPathDocument xDocument = new XPathDocument(reader);
+                xDocument = new XPathDocument(reader);
+            }
             SqlConnectionStringBuilder connB;
             EntityConnectionStringBuilder entityConnectionStringBuilder;
             XPathNavigator xNavigator = xDocument.CreateNavigator();
@@ -173,11 +176,12 @@ namespace CustomerData_DataInterface.EntityUtils
                 using (revitEntities_Ixberia context = new revitEntities_Ixberia("pelrotraEntities2"))
                 {
                     string dataSource = context.Database.Connection.DataSource;
-                    // Strips a named-instance suffix before pinging, because ping takes only a
-                    // host: SRV01\SQLEXPRESS becomes SRV01, and a data source without a backslash
-                    // is pinged as it is.
+                    // Strips a named-instance suffix and a port before pinging, because ping takes
+                    // only a host: SRV01\SQLEXPRESS and SRV01,1433 become SRV01, and the local
+                    // forms "." and "(local)" become localhost.
                     int instanceSeparator = dataSource.IndexOf("\\");
-                    string serv = instanceSeparator >= 0 ? dataSource.Substring(0, instanceSeparator) : dataSource;
+                    string serv = (instanceSeparator >= 0 ? dataSource.Substring(0, instanceSeparator) : dataSource).Split(',')[0];
+                    if (serv == "." || serv.StartsWith("(")) serv = "localhost";
                     // The connection is tried only after a successful ping; a failed ping falls
                     // through to the error text.
                     if (TryPing(serv))
@@ -206,9 +210,11 @@ namespace CustomerData_DataInterface.EntityUtils
         /// </summary>
         public static bool TryPing(string serverName)
         {
-            System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-            System.Net.NetworkInformation.PingReply pingReply = ping.Send(serverName);
-            return pingReply.Status == System.Net.NetworkInformation.IPStatus.Success;
+            using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
+            {
+                System.Net.NetworkInformation.PingReply pingReply = ping.Send(serverName);
+                return pingReply.Status == System.Net.NetworkInformation.IPStatus.Success;
+            }
         }
         /// <summary>
         /// Pairs a display text with a value of any type. The parameterless constructor gives empty
