@@ -47,7 +47,8 @@ namespace Ixberia.Tests
         {
             var tree = new ArrayList { new Model.ExcelTree { name = "FDV500", idTree = 52, version = 4 } };
             var parameters = new ArrayList { new Model.ExcelParameter { group = 8, Guid = Catalogue.Height, name = "Height", val = 300, dbType = 2, idTree = 52 } };
-            Save.UpdateGroupFromExcel(tree, parameters, 9, "Fans");
+            Assert.Equal(0, Save.UpdateGroupFromExcel(tree, parameters, 9, "Fans"));
+            Assert.Equal(-1, Save.UpdateGroupFromExcel(tree, parameters, 10, "Fans"));
             var fans = Get.AllIxberia().Groups.Single(g => g.Id == 2);
             var p = fans.Subgroups.Single(s => s.Id == 52).Parameters.Single();
             Assert.Equal((9, "300", ValType.StringType, 8), (fans.Version, p.Value, p.Type, p.RevitGroupId));
@@ -61,6 +62,7 @@ namespace Ixberia.Tests
             Settings.connectionString = null;
             Settings.ConnectoToDbWithEf6();
             Assert.Null(Settings.TestConnectionEF());
+            Assert.Null(DataInterfaceTests.WithNamedConnection("127.0.0.1,3306", Settings.TestConnectionEF));
             Assert.EndsWith("Błąd połączenia z bazą danych!", DataInterfaceTests.WithNamedConnection(@"127.0.0.1\SQLEXPRESS,1", Settings.TestConnectionEF));
             using (var context = new aldetia::AldeTia.EntityFramework.revitEntities(Settings.CreateConnectionString()))
             {

@@ -14,7 +14,11 @@ namespace AldeTia.EF_interface
 {
     public static class SaveToDB
     {
-        public static void UpdateGroupFromExcel(ArrayList tree, ArrayList parameters, int version, string groupName)
+        /// <summary>
+        /// Returns 0 after a successful save and -1 when the save throws, in which case nothing is
+        /// stored.
+        /// </summary>
+        public static int UpdateGroupFromExcel(ArrayList tree, ArrayList parameters, int version, string groupName)
         {
             using (revitEntities context = new revitEntities(string.IsNullOrEmpty(Settings.connectionString) ? Settings.CreateConnectionString()
                                                                                                               : Settings.connectionString))
@@ -58,10 +62,11 @@ namespace AldeTia.EF_interface
                 try
                 {
                     ContextUtil.SaveContext(context);
+                    return 0;
                 }
                 catch
                 {
-
+                    return -1;
                 }
             }
         }

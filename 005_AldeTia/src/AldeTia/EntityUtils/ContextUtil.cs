@@ -24,12 +24,13 @@ namespace AldeTia.EntityUtils
                 }
                 catch (DbUpdateConcurrencyException ex)
                 {
-                    // A conflict sets the flag so that the loop saves again. Single() expects
-                    // exactly one conflicting entry. An entry that is not Added is reloaded, which
-                    // replaces its pending values with the stored ones.
+                    // A conflict sets the flag so that the loop saves again. Each conflicting entry
+                    // that is not Added is reloaded, which replaces its pending values with the
+                    // stored ones; an Added one cannot be, so the conflict is thrown on.
                     _isSaved = true;
-                    if (ex.Entries.Single().State != System.Data.Entity.EntityState.Added)
-                        ex.Entries.Single().Reload();
+                    foreach (var entry in ex.Entries)
+                        if (entry.State != System.Data.Entity.EntityState.Added) entry.Reload();
+                        else throw;
                 }
                 catch (DbEntityValidationException ex)
                 {

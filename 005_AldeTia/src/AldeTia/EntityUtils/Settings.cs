@@ -92,16 +92,20 @@ namespace AldeTia.EntityUtils
             if (!File.Exists(inifile))
                 inifile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ixberia\\Init.xml";
 
-            // Opening throws FileNotFoundException when neither path holds the file.
-            FileStream fs = new FileStream(inifile, FileMode.Open, FileAccess.Read);
-            if (fs == null)
-                throw new Exception("Couldn't find configuration file Init.xml");
+            // Opening throws FileNotFoundException when neither path holds the file. The file is
+            // closed once read, also when reading fails.
+            XPathDocument doc;
+            using (FileStream fs = new FileStream(inifile, FileMode.Open, FileAccess.Read))
+            {
+                if (fs == null)
+                    throw new Exception("Couldn't find configuration file Init.xml");
 
-            XmlTextReader rd = new XmlTextReader(fs);
-            // A null resolver stops the reader from fetching external DTDs or entities that the
-            // file refers to.
-            rd.XmlResolver = null;
-            XPathDocument doc = new XPathDocument(rd);
+                XmlTextReader rd = new XmlTextReader(fs);
+                // A null resolver stops the reader from fetching external DTDs or entities that the
+                // file refers to.
+                rd.XmlResolver = null;
+                doc = new XPathDocument(rd);
+            }
             //create a new navigator
             XPathNavigator nav = doc.CreateNavigator();
 
@@ -195,10 +199,12 @@ namespace AldeTia.EntityUtils
                 // Built from the literal pelrotraEntities2, not from connectionString or Init.xml.
                 using (var context = new revitEntities("pelrotraEntities2"))
                 {
-                    // The host is the DataSource text before the first backslash, so
-                    // SRV\SQLEXPRESS gives SRV. Without a backslash, IndexOf returns -1 and
-                    // Substring throws, and the catch turns that into the message.
-                    if (!TryPing(context.Database.Connection.DataSource.Substring(0, context.Database.Connection.DataSource.IndexOf(@"\"))))
+                    // The host is the DataSource text before the first backslash and before a
+                    // port, so SRV\SQLEXPRESS and SRV,1433 give SRV, and the local forms "." and
+                    // "(local)" give localhost.
+                    string host = context.Database.Connection.DataSource.Split('\\')[0].Split(',')[0];
+                    if (host == "." || host.StartsWith("(")) host = "localhost";
+                    if (!TryPing(host))
                         return ("Błąd połączenia z bazą danych!");
 
                     context.Database.Connection.Open();
@@ -225,10 +231,12 @@ namespace AldeTia.EntityUtils
         /// </summary>
         static public bool TryPing(string serverName)
         {
-            System.Net.NetworkInformation.Ping pinger = new System.Net.NetworkInformation.Ping();
-            System.Net.NetworkInformation.PingReply reply = pinger.Send(serverName);
+            using (System.Net.NetworkInformation.Ping pinger = new System.Net.NetworkInformation.Ping())
+            {
+                System.Net.NetworkInformation.PingReply reply = pinger.Send(serverName);
 
-            return reply.Status == System.Net.NetworkInformation.IPStatus.Success;
+                return reply.Status == System.Net.NetworkInformation.IPStatus.Success;
+            }
         }
     }
 }
