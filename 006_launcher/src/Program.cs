@@ -39,49 +39,55 @@ namespace launcher
             // temporary location.
             var uninstallFolder = Path.Combine(Path.GetTempPath(), uninstallGuid);
             var info = new ProcessStartInfo(CopyFile("Setup", "Setup.exe", uninstallFolder), cmd);
-            Process mypProcess = new Process
+            try
             {
-                EnableRaisingEvents = true,
-                StartInfo = info
-            };
-
-            mypProcess.Start();
-            mypProcess.WaitForExit();
-
-            // Only a zero exit code from the setup counts as success; any other code skips data
-            // copying and the package installer.
-            if (mypProcess.ExitCode == 0)
-            {
-                // The 64-bit registry view is opened explicitly so the values the installer wrote
-                // are found even when this process runs as 32-bit.
-                var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(registryPath);
-
-                if (key != null)
+                Process mypProcess = new Process
                 {
-                    string appDataDir = (string)key.GetValue(dataDirValue, null);
+                    EnableRaisingEvents = true,
+                    StartInfo = info
+                };
 
-                    ProductSetupInfo productSetup = GetProductSetup();
+                mypProcess.Start();
+                mypProcess.WaitForExit();
 
-                    var productFiles = CopyFiles((string)key.GetValue(configDirValue, null), productSetup, appDataDir);
+                // Only a zero exit code from the setup counts as success; any other code skips data
+                // copying and the package installer.
+                if (mypProcess.ExitCode == 0)
+                {
+                    // The 64-bit registry view is opened explicitly so the values the installer wrote
+                    // are found even when this process runs as 32-bit.
+                    var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(registryPath);
 
-                    string installDir = (string)key.GetValue(locationDirValue, null);
-
-                    var exeInfo = new ProcessStartInfo(Path.Combine(installDir, "package_installer.exe"), pckcmd);
-                    exeInfo.WorkingDirectory = installDir;
-                    var process = new Process
+                    if (key != null)
                     {
-                        EnableRaisingEvents = true,
-                        StartInfo = exeInfo
-                    };
-                    process.Start();
-                    process.WaitForExit();
+                        string appDataDir = (string)key.GetValue(dataDirValue, null);
+
+                        ProductSetupInfo productSetup = GetProductSetup();
+
+                        var productFiles = CopyFiles((string)key.GetValue(configDirValue, null), productSetup, appDataDir);
+
+                        string installDir = (string)key.GetValue(locationDirValue, null);
+
+                        var exeInfo = new ProcessStartInfo(Path.Combine(installDir, "package_installer.exe"), pckcmd);
+                        exeInfo.WorkingDirectory = installDir;
+                        var process = new Process
+                        {
+                            EnableRaisingEvents = true,
+                            StartInfo = exeInfo
+                        };
+                        process.Start();
+                        process.WaitForExit();
+                    }
+
                 }
-
             }
-
-            // This runs whether or not setup succeeded, removing the unpacked Setup.exe together
-            // with its temporary folder.
-            Directory.Delete(uninstallFolder,true);
+            finally
+            {
+                // This runs whether or not setup succeeded, also when a program cannot be started
+                // or a file cannot be copied, removing the unpacked Setup.exe together with its
+                // temporary folder.
+                Directory.Delete(uninstallFolder,true);
+            }
         }
 
         /// <summary>
