@@ -471,15 +471,15 @@ namespace Ixberia.Core
 
 			// Select first node
 			if (itemTV.Nodes.Count > 0) {
-				// Descends through the first children to reach the first leaf and takes it as a tree
-				// pick: an item is shown with its add button state, a series or variant clears the
-				// selection, and SelectedItemChanged is raised either way.
+				// Descends through the first children to reach the first leaf and selects it in the
+				// tree. AfterSelect then shows an item with its add button state, or clears the
+				// selection for a series or variant, and raises SelectedItemChanged either way.
 				TreeNode n = itemTV.Nodes[0];
 				while (n.Nodes.Count > 0) {
 					n = n.Nodes[0];
 				}
 
-				itemTV_AfterSelect(itemTV, new TreeViewEventArgs(n));
+				itemTV.SelectedNode = n;
 				itemTV.Focus();
 			}
 		}

@@ -533,16 +533,16 @@ namespace Ixberia.AddIn.UI
 
             if (itemTV.Nodes.Count > 0)
             {
-                // Follows first children down to the deepest node and takes it as a tree pick:
-                // an item is shown with its add button state, any other node clears the
-                // selection, and SelectedItemChanged is raised either way.
+                // Follows first children down to the deepest node and selects it in the tree:
+                // AfterSelect then shows an item with its add button state, or clears the
+                // selection for any other node, and raises SelectedItemChanged either way.
                 TreeNode node = itemTV.Nodes[0];
                 while (node.Nodes.Count > 0)
                 {
                     node = node.Nodes[0];
                 }
 
-                itemTV_AfterSelect(itemTV, new TreeViewEventArgs(node));
+                itemTV.SelectedNode = node;
                 itemTV.Focus();
             }
         }
