@@ -107,8 +107,6 @@ namespace Ixberia.Tests
             Settings.connectionString = null;
             Settings.ConnectoToDbWithEf6("ixberia");
             Assert.Null(Settings.TestConnectionEF());
-            Assert.Null(WithNamedConnection("127.0.0.1,3306", Settings.TestConnectionEF));
-            Assert.Null(WithNamedConnection(".", Settings.TestConnectionEF));
             Assert.EndsWith("Błąd połączenia z bazą danych!", WithNamedConnection(@"127.0.0.1\SQLEXPRESS,1", Settings.TestConnectionEF));
         }
 

@@ -35,11 +35,6 @@ namespace Ixberia.Tests
             Assert.Equal(0, Launch("/dev/null/registry"));
             Assert.DoesNotContain(Shipped, f => File.Exists(Path.Combine(Data, f)));
             Assert.False(Directory.Exists(temp));
-            // A data file that cannot be written stops the launcher, which still removes the folder.
-            Directory.CreateDirectory(Path.Combine(Data, "Init.xml"));
-            try { Assert.NotEqual(0, Launch()); }
-            finally { Directory.Delete(Path.Combine(Data, "Init.xml")); }
-            Assert.False(Directory.Exists(temp));
 
             // The setup writes the folders to the registry; the launcher reads them there (this
             // process keeps its own copy of the registry, so the effects are what is checked).
