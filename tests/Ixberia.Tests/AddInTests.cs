@@ -14,8 +14,8 @@ using Core = Ixberia.Core;
 namespace Ixberia.Tests
 {
     /// <summary>
-    /// The earlier add-in (003), started once on the installed catalogue with automatic update
-    /// checks on, while the database holds a newer package 110.
+    /// The earlier add-in (Ixberia.AddIn), started once on the installed catalogue with automatic
+    /// update checks on, while the database holds a newer package 110.
     /// </summary>
     public class AddInFixture
     {

@@ -13,7 +13,8 @@ using Model = aldetia::RevitFamilyModel;
 namespace Ixberia.Tests
 {
     /// <summary>
-    /// The earlier data interface (005) against the same database, in the same process as 002's.
+    /// The earlier data interface (AldeTia) against the same database, in the same process as the
+    /// later one.
     /// </summary>
     public class AldeTiaTests
     {

@@ -16,7 +16,8 @@ using Settings = CustomerData_DataInterface.EntityUtils.Settings;
 namespace Ixberia.Tests
 {
     /// <summary>
-    /// The later data interface (002) against the catalogue database on the SQL Server stand-in.
+    /// The later data interface (CustomerData_DataInterface) against the catalogue database on the
+    /// SQL Server stand-in.
     /// </summary>
     public class DataInterfaceTests
     {
