@@ -28,9 +28,7 @@ namespace Ixberia.Core
             // result as no server.
             try
             {
-                var source = await GetFromDB.getServerPath();
-
-                return source;
+                return await GetFromDB.getServerPath();
             }
             catch
             {
@@ -50,11 +48,11 @@ namespace Ixberia.Core
 
             foreach (var package in packagelist)
             {
-                string js = string.Empty;
+                string json = string.Empty;
 
                 try
                 {
-                    js = await GetFromDB.UpdateCustomerData(package.Value, package.Key.GroupId, package.Key.Id);
+                    json = await GetFromDB.UpdateCustomerData(package.Value, package.Key.GroupId, package.Key.Id);
                     eventHandler?.Invoke(null, new RetrieveDbItemEventArgs(package.Key));
                 }
                 catch
@@ -62,17 +60,17 @@ namespace Ixberia.Core
                     EventLog.Message(string.Format(Strings.uiRetrieveDbItemError, package.Key.Name), MessageType.Warning);
                 }
 
-                if (!string.IsNullOrEmpty(js))
+                if (!string.IsNullOrEmpty(json))
                 {
-                    Database right = SerializationService.DeserializeDbFromJSON(js);
+                    Database downloaded = SerializationService.DeserializeDbFromJSON(json);
 
                     if (result == null)
                     {
-                        result = right;
+                        result = downloaded;
                     }
                     else
                     {
-                        result.Merge(right);
+                        result.Merge(downloaded);
                     }
                 }
             }
@@ -202,7 +200,7 @@ namespace Ixberia.Core
                 {
                     // Every failure, from a bad url to a refused download or an extraction error,
                     // ends here, and the caller's await does not throw.
-                    EventLog.Message(string.Format("Nie można pobrać danych z serwera."), MessageType.Error);
+                    EventLog.Message("Nie można pobrać danych z serwera.", MessageType.Error);
                 }
             }
         }

@@ -177,20 +177,20 @@ namespace Ixberia.Core
 		/// host, so the panel keeps its selections. The dropdown holds one host at a time.
 		/// </summary>
 		private void SetFilterControl(DbNode subgroup) {
-			ToolStripControlHost value = null;
+			ToolStripControlHost host = null;
 			if (filterUIcache.ContainsKey(subgroup)) {
-				value = filterUIcache[subgroup];
+				host = filterUIcache[subgroup];
 			} else {
 				var fp = new FilterPanel();
 				fp.AddFilters(GetFilters(subgroup));
-				value = new ToolStripControlHost(fp);
+				host = new ToolStripControlHost(fp);
 				fp.FilterChanged += FilterItemChanged;
-				value.Padding = Padding.Empty;
-				value.Margin = Padding.Empty;
-				filterUIcache[subgroup] = value;
+				host.Padding = Padding.Empty;
+				host.Margin = Padding.Empty;
+				filterUIcache[subgroup] = host;
 			}
 			dropDown.Items.Clear();
-			dropDown.Items.Add(value);
+			dropDown.Items.Add(host);
 		}
 
 		/// <summary>
@@ -253,10 +253,10 @@ namespace Ixberia.Core
 			// An item with no parameters leaves the previous item's content on screen.
 			if (item.Parameters.Count > 0) {
 				// Parameters except of "-h" are displayed 
-				var pv = item.Parameters.Where(p => !p.Taglist.ContainsKey("-h"));
+				var shownParameters = item.Parameters.Where(p => !p.Taglist.ContainsKey("-h"));
 				// Headings follow the order in which their first parameter appears. Special
 				// parameters not tagged "-h" are also listed as rows.
-				var grouping = pv.GroupBy(v => revitGroupNames[v.RevitGroupId])
+				var grouping = shownParameters.GroupBy(v => revitGroupNames[v.RevitGroupId])
 					.ToDictionary(k => k.Key, k => k.ToList());
 				
 				// Clean grids, description and pictures
@@ -322,15 +322,15 @@ namespace Ixberia.Core
 		/// value row per parameter.
 		/// </summary>
 		private void SetParameterGroup(Dictionary<string, List<Parameter>> grouping) {
-			var pg = new DataGridViewCellStyle();
-			pg.BackColor = darkFrapBlue;
-			pg.ForeColor = Color.White;
+			var groupStyle = new DataGridViewCellStyle();
+			groupStyle.BackColor = darkFrapBlue;
+			groupStyle.ForeColor = Color.White;
 			// The name label's font, so no new font is made for every item shown.
-			pg.Font = nameLbl.Font;
+			groupStyle.Font = nameLbl.Font;
 			foreach (KeyValuePair<string, List<Parameter>> kvp in grouping) {
 				var row = new DataGridViewRow();
 				row.Cells.Add(new DataGridViewTextBoxCell());
-				row.DefaultCellStyle = pg;
+				row.DefaultCellStyle = groupStyle;
 				row.Cells[0].Value = kvp.Key;
 				paramsDGV.Rows.Add(row);
 				foreach (Parameter p in kvp.Value) {

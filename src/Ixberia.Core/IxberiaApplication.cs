@@ -109,16 +109,16 @@ namespace Ixberia.Core
             if (mode == 0) instance.AppType = "Revit";
 
             //load app specific configuration from registry
-            string hexKey;
+            string configValue;
             using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             using (var configKey = baseKey.OpenSubKey($@"SOFTWARE\mileRex\Ixberia\{instance.AppType}"))
-                hexKey = (string)configKey?.GetValue("Config");
+                configValue = (string)configKey?.GetValue("Config");
 
             //check for revit version key in case of registry corruption
             Regex re = new Regex(@"\d+");
             // Keeps the first run of digits: a stored value "ab2022c", for example, yields "2022";
             // a missing key or value yields "".
-            var detectVersion = re.Match(hexKey ?? "");
+            var detectVersion = re.Match(configValue ?? "");
 
             //write config
             instance.AppConfig = detectVersion.ToString();

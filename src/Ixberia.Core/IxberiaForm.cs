@@ -2,7 +2,7 @@
  * Builds a picker window that turns a catalogue Database into one tab button and one item view for
  * each known group. It tracks the selection the views report and closes with OK and the chosen
  * DbNode on insert. LoadDatabase rebuilds all tabs and keeps each group's selection by group Id,
- * and TabButtonClick shows one view at a time. CheckForkUpdates runs when the form loads and when
+ * and TabButtonClick shows one view at a time. CheckForUpdates runs when the form loads and when
  * the update link is clicked; it asks the server for program and catalogue versions and shows the
  * result as an icon. The link handler then offers to install a newer catalogue or open the setup
  * page.
@@ -221,7 +221,7 @@ namespace Ixberia.Core
             }
         }
 
-        private async Task<(AppUpdateStatus, Database)> CheckForkUpdates()
+        private async Task<(AppUpdateStatus, Database)> CheckForUpdates()
         {
             // Starts as OK, and each later check overwrites the status, so NewApplication wins
             // over NewAssembly when both versions are newer.
@@ -318,10 +318,10 @@ namespace Ixberia.Core
 
         private async void updateLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // Clears the icon while the check runs; CheckForkUpdates sets it again.
+            // Clears the icon while the check runs; CheckForUpdates sets it again.
             iconPB.Image = null;
 
-            var (updateStatus, database) = await CheckForkUpdates();
+            var (updateStatus, database) = await CheckForUpdates();
 
             if (updateStatus == AppUpdateStatus.NewDatabase)
             {
@@ -356,7 +356,7 @@ namespace Ixberia.Core
         private async void IxberiaForm_Load(object sender, EventArgs e)
         {
             // Runs the check once each time the form loads, without blocking the window.
-            await CheckForkUpdates();
+            await CheckForUpdates();
         }
     }
 }

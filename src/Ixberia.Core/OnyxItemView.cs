@@ -309,26 +309,26 @@ namespace Ixberia.Core
         {
             // This is a reverse lookup that finds the group whose cached host wraps the panel that
             // raised the event.
-            var validPanelAndNode = filterUIcache.FirstOrDefault(v => v.Value.Control == (sender as FilterPanel)).Key;
+            var targetGroup = filterUIcache.FirstOrDefault(v => v.Value.Control == (sender as FilterPanel)).Key;
 
             // zapamti vrednost filtera za grupu kojoj panel pripada
-            if (activeFilters.ContainsKey(validPanelAndNode))
+            if (activeFilters.ContainsKey(targetGroup))
             {
-                if (activeFilters[validPanelAndNode] != null)
+                if (activeFilters[targetGroup] != null)
                 {
                     // Later changes overwrite the value for that filter name, so the dictionary
                     // holds one current value per filter, for example {"Power": "5kW", "Voltage":
                     // ""}.
-                    activeFilters[validPanelAndNode][e.Filter] = e.Value;
+                    activeFilters[targetGroup][e.Filter] = e.Value;
                 }
             }
             else
             {
-                activeFilters[validPanelAndNode] = new Dictionary<string, string>() { { e.Filter, e.Value } };
+                activeFilters[targetGroup] = new Dictionary<string, string>() { { e.Filter, e.Value } };
             }
 
             // ponovo postavi stavke uz primenjen filter
-            SetItems(validPanelAndNode);
+            SetItems(targetGroup);
         }
 
         /// <summary>
@@ -362,9 +362,9 @@ namespace Ixberia.Core
 
                 if (filter != null)
                 {
-                    // isPassed becomes true as soon as one filtered parameter differs from its
+                    // isFiltered becomes true as soon as one filtered parameter differs from its
                     // chosen value, and a true result keeps the item out of the tree.
-                    bool isPassed = false;
+                    bool isFiltered = false;
                     foreach (var param in item.Parameters)
                     {
                         // An empty filter value places no restriction on that parameter, so it is
@@ -374,10 +374,10 @@ namespace Ixberia.Core
                         if (!string.IsNullOrEmpty(param.Name) && filter.ContainsKey(param.Name)
                             && !string.IsNullOrEmpty(filter[param.Name]))
                         {
-                            isPassed |= filter[param.Name] != param.Value;
+                            isFiltered |= filter[param.Name] != param.Value;
                         }
                     }
-                    return isPassed;
+                    return isFiltered;
                 }
                 else
                 {
@@ -466,30 +466,30 @@ namespace Ixberia.Core
             var items = new List<DataGridViewRow>();
 
             // Leaves without parameters get no row.
-            foreach (var kt in leafs)
+            foreach (var leaf in leafs)
             {
-                if (kt.Parameters.Count > 0)
+                if (leaf.Parameters.Count > 0)
                 {
-                    var cc = new DataGridViewRow();
+                    var row = new DataGridViewRow();
 
                     // The first cell holds the name of the leaf's parent, and the second holds the
                     // leaf's own name.
-                    var subgroup = DbNode.Find(group, (long)kt.ParentId);
-                    cc.Cells.Add(new DataGridViewTextBoxCell() { Value = subgroup.Name });
-                    cc.Cells.Add(new DataGridViewTextBoxCell() { Value = kt.Name });
+                    var subgroup = DbNode.Find(group, (long)leaf.ParentId);
+                    row.Cells.Add(new DataGridViewTextBoxCell() { Value = subgroup.Name });
+                    row.Cells.Add(new DataGridViewTextBoxCell() { Value = leaf.Name });
 
-                    foreach (var param in kt.Parameters)
+                    foreach (var param in leaf.Parameters)
                     {
                         // Cells follow each leaf's own parameter order, so values line up under
                         // the headings only when every leaf lists its "-table" parameters in the
                         // same order as the first leaf.
                         if (param.Taglist.ContainsKey("-table"))
                         {
-                            cc.Cells.Add(new DataGridViewTextBoxCell() { Value = param.Value });
+                            row.Cells.Add(new DataGridViewTextBoxCell() { Value = param.Value });
                         }
                     }
 
-                    items.Add(cc);
+                    items.Add(row);
                 }
             }
 

@@ -41,9 +41,9 @@ namespace PelroRio
             // be loaded or holds no type, there is none and null is returned.
             fSymbol = familyTypes2.FirstOrDefault();
             if (fSymbol == null) return null;
-            using (var transcationSP = new Transaction(document))
+            using (var typeTransaction = new Transaction(document))
             {
-                transcationSP.Start("New type");
+                typeTransaction.Start("New type");
                 fSymbol = fSymbol.Duplicate(familyType) as FamilySymbol;
                 string sp = document.Application.SharedParametersFilename;
                 // The shared parameter file is switched before opening it, so the definitions read
@@ -113,7 +113,7 @@ namespace PelroRio
                 }
                 // The type is activated before commit so it can be placed straight away.
                 if (!fSymbol.IsActive) fSymbol.Activate();
-                transcationSP.Commit();
+                typeTransaction.Commit();
             }
 
             return fSymbol;
@@ -139,12 +139,12 @@ namespace PelroRio
                     typeName = elements.FirstOrDefault().Symbol.Name,
                     type = elements.FirstOrDefault().Symbol,
                     familyName = elements.FirstOrDefault().Symbol.FamilyName,
-                    liczba = elements.Count()
+                    instanceCount = elements.Count()
                 })
                 .OrderBy(fT => fT.familyName);
             // Nothing is written when no such types are placed, and 0 is returned.
-            int gJ = ixberiaTypes.Count();
-            if (gJ == 0) return 0;
+            int typeCount = ixberiaTypes.Count();
+            if (typeCount == 0) return 0;
             csv = "Family;Type;Instances";
 
             // The header collects every distinct shared field across all types in first-seen
@@ -210,14 +210,13 @@ namespace PelroRio
 
                 // Rows take the form family;type;count followed by the field cells, in family name
                 // order.
-                sb.AppendLine(ixberiaType.familyName + ";" + ixberiaType.typeName + ";" + ixberiaType.liczba.ToString() + row);
+                sb.AppendLine(ixberiaType.familyName + ";" + ixberiaType.typeName + ";" + ixberiaType.instanceCount.ToString() + row);
 
             }
             // The file is written as UTF-8 and replaces any existing file at path.
             File.WriteAllText(path, sb.ToString(), System.Text.Encoding.UTF8);
             // The number of exported types is returned, matching the number of data rows.
-            int gF = ixberiaTypes.Count();
-            return gF;
+            return ixberiaTypes.Count();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace launcher
 
         static string dataDirValue = "DataFolder";
 
-        static string configDirValue = "Config";
+        static string configValue = "Config";
 
         static string uninstallGuid = "{C798FDF1-8E77-4E66-B769-C06761CA875F}";
 
@@ -27,7 +27,7 @@ namespace launcher
 
         static string setup = launcher.Properties.Resources.SetupRVT;
 
-        static string pckcmd = "RVT";
+        static string packageCmd = "RVT";
 
         [STAThread]
         static void Main()
@@ -41,18 +41,18 @@ namespace launcher
             var info = new ProcessStartInfo(CopyFile("Setup", "Setup.exe", uninstallFolder), cmd);
             try
             {
-                Process mypProcess = new Process
+                Process setupProcess = new Process
                 {
                     EnableRaisingEvents = true,
                     StartInfo = info
                 };
 
-                mypProcess.Start();
-                mypProcess.WaitForExit();
+                setupProcess.Start();
+                setupProcess.WaitForExit();
 
                 // Only a zero exit code from the setup counts as success; any other code skips data
                 // copying and the package installer.
-                if (mypProcess.ExitCode == 0)
+                if (setupProcess.ExitCode == 0)
                 {
                     // The 64-bit registry view is opened explicitly so the values the installer wrote
                     // are found even when this process runs as 32-bit.
@@ -64,11 +64,11 @@ namespace launcher
 
                         ProductSetupInfo productSetup = GetProductSetup();
 
-                        var productFiles = CopyFiles((string)key.GetValue(configDirValue, null), productSetup, appDataDir);
+                        var productFiles = CopyFiles((string)key.GetValue(configValue, null), productSetup, appDataDir);
 
                         string installDir = (string)key.GetValue(locationDirValue, null);
 
-                        var exeInfo = new ProcessStartInfo(Path.Combine(installDir, "package_installer.exe"), pckcmd);
+                        var exeInfo = new ProcessStartInfo(Path.Combine(installDir, "package_installer.exe"), packageCmd);
                         exeInfo.WorkingDirectory = installDir;
                         var process = new Process
                         {

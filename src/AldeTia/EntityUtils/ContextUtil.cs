@@ -14,10 +14,10 @@ namespace AldeTia.EntityUtils
     {
         public static void SaveContext(DbContext _context)
         {
-            bool _isSaved;
+            bool saveFailed;
             do
             {
-                _isSaved = false;
+                saveFailed = false;
                 try
                 {
                     _context.SaveChanges();
@@ -27,7 +27,7 @@ namespace AldeTia.EntityUtils
                     // A conflict sets the flag so that the loop saves again. Each conflicting entry
                     // that is not Added is reloaded, which replaces its pending values with the
                     // stored ones; an Added one cannot be, so the conflict is thrown on.
-                    _isSaved = true;
+                    saveFailed = true;
                     foreach (var entry in ex.Entries)
                         if (entry.State != System.Data.Entity.EntityState.Added) entry.Reload();
                         else throw;
@@ -43,7 +43,7 @@ namespace AldeTia.EntityUtils
                     var exceptionMessage = "Błędy walidacji: " + fullErrorMessage;
                     throw new DbEntityValidationException(exceptionMessage, ex.EntityValidationErrors);
                 }
-            } while (_isSaved);
+            } while (saveFailed);
         }
     }
 }

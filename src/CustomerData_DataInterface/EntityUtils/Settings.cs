@@ -31,8 +31,7 @@ namespace CustomerData_DataInterface.EntityUtils
         private static System.Data.Common.DbConnection CreateConnection(string connectionString)
         {
             //.. create a connection object and return it
-            System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(connectionString);
-            return conn;
+            return new System.Data.SqlClient.SqlConnection(connectionString);
         }
         /// <summary>
         /// Reads Adres, Baza, IntegratedSecurity, UserName and Password under root/ConnStr. An

@@ -427,22 +427,22 @@ namespace Ixberia.AddIn.UI
             FilterPanel fp = sender as FilterPanel;
             // Finds which subgroup owns the panel that raised the event by matching the cached
             // host's control.
-            var keys = filterUIcache.Where(v => v.Value.Control == fp).FirstOrDefault().Key;
-            if (activeFilters.ContainsKey(keys))
+            var subgroup = filterUIcache.Where(v => v.Value.Control == fp).FirstOrDefault().Key;
+            if (activeFilters.ContainsKey(subgroup))
             {
-                if (activeFilters[keys] != null)
+                if (activeFilters[subgroup] != null)
                 {
                     // Later changes update one key in the existing dictionary; the first change
                     // for a subgroup creates it.
-                    activeFilters[keys][e.Filter] = e.Value;
+                    activeFilters[subgroup][e.Filter] = e.Value;
                 }
             }
             else
             {
-                activeFilters[keys] = new Dictionary<string, string> { { e.Filter, e.Value } };
+                activeFilters[subgroup] = new Dictionary<string, string> { { e.Filter, e.Value } };
             }
 
-            LoadSubgroup(keys);
+            LoadSubgroup(subgroup);
         }
 
         /// <summary>

@@ -225,7 +225,7 @@ namespace Ixberia.AddIn.UI
             var fp = sender as FilterPanel;
             // Finds the group by looking up which cached host wraps the sending panel; this works
             // because each panel is created for exactly one group in SetFilterControl.
-            DbNode targetGroup = filterUIcache.FirstOrDefault(v => ((FilterPanel)v.Value.Control) == fp).Key;
+            DbNode targetGroup = filterUIcache.FirstOrDefault(v => v.Value.Control == fp).Key;
 
             // Filters accumulate per group: a new value replaces only the same-named filter and
             // others stay. Example: after Diameter=125 and then Color=white, the group holds both.
